@@ -1,0 +1,23 @@
+[System.Serializable()]
+public class M_menu : UnityEngine.MonoBehaviour
+{
+    public UnityEngine.GUIStyle Sound_on;
+    public UnityEngine.GUIStyle sound_off;
+    
+    public virtual void Start()
+    {
+    }
+    
+    public virtual void Update()
+    {
+    }
+    
+    public virtual void OnGUI()
+    {
+        // The button reuses the title menu's play-button rectangle and only draws; a click has no
+        // effect.
+        if (UnityEngine.GUI.Button(new UnityEngine.Rect(538, 380, 256, 210), "", this.sound_off))
+        {
+        }
+    }
+}
