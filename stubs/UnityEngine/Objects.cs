@@ -218,10 +218,10 @@ namespace UnityEngine
     public static class Engine
     {
         /// <summary>
-        /// Start on new scripts, Update, the routines that are due, OnGUI; then a scene load.
-        /// Inactive objects get no calls.
+        /// Start on new scripts, Update, the routines that are due, OnGUI; then a scene load, and
+        /// true when there was one. Inactive objects get no calls.
         /// </summary>
-        public static void Frame(float seconds)
+        public static bool Frame(float seconds)
         {
             UnityEngine.Time.time = UnityEngine.Time.time + (seconds * UnityEngine.Time.timeScale);
             UnityEngine.GUI.drawn.Clear();
@@ -246,7 +246,7 @@ namespace UnityEngine
             UnityEngine.Input.click = null;
             UnityEngine.Input.down = UnityEngine.KeyCode.None;
             UnityEngine.Input.up = UnityEngine.KeyCode.None;
-            UnityEngine.Application.LoadPending();
+            return UnityEngine.Application.LoadPending();
         }
 
         /// <summary>

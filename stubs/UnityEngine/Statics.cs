@@ -196,18 +196,19 @@ namespace UnityEngine
         /// <summary>
         /// The scene's objects and their routines go, but those kept by DontDestroyOnLoad.
         /// </summary>
-        internal static void LoadPending()
+        internal static bool LoadPending()
         {
             string name = UnityEngine.Application.pending;
             if (name == null)
             {
-                return;
+                return false;
             }
             UnityEngine.Application.pending = null;
             UnityEngine.GameObject.all.RemoveAll(o => !o.kept);
             UnityEngine.MonoBehaviour.routines.RemoveAll(r => !r.owner.gameObject.kept);
             UnityEngine.Application.loadedLevelName = name;
             UnityEngine.Application.scenes[name]();
+            return true;
         }
 
         public static void Quit()
