@@ -67,10 +67,15 @@ public class Game_Play_GUI : UnityEngine.MonoBehaviour
             }
             else
             {
-                // Escape resumes time but leaves the canvas and joystick inactive and the native
-                // ad showing; OnGUI also keeps them hidden while condition stays true.
+                // Escape resumes as the Resume button does.
+                if (this.ads_ != null)
+                {
+                    this.ads_.SendMessage("hideNativeAd");
+                }
                 this.condition = false;
                 UnityEngine.Time.timeScale = 1;
+                this.canvas_obj.SetActive(true);
+                this.JoyStick_obj.SetActive(true);
             }
         }
     }

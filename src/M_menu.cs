@@ -14,10 +14,21 @@ public class M_menu : UnityEngine.MonoBehaviour
     
     public virtual void OnGUI()
     {
-        // The button reuses the title menu's play-button rectangle and only draws; a click has no
-        // effect.
-        if (UnityEngine.GUI.Button(new UnityEngine.Rect(538, 380, 256, 210), "", this.sound_off))
+        // The button reuses the title menu's play-button rectangle and toggles the "sound" key as
+        // Main_menu's sound button does.
+        if (UnityEngine.PlayerPrefs.GetInt("sound") == 0)
         {
+            if (UnityEngine.GUI.Button(new UnityEngine.Rect(538, 380, 256, 210), "", this.Sound_on))
+            {
+                UnityEngine.PlayerPrefs.SetInt("sound", 1);
+            }
+        }
+        else
+        {
+            if (UnityEngine.GUI.Button(new UnityEngine.Rect(538, 380, 256, 210), "", this.sound_off))
+            {
+                UnityEngine.PlayerPrefs.SetInt("sound", 0);
+            }
         }
     }
 }

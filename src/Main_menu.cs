@@ -153,7 +153,7 @@ public class Main_menu : UnityEngine.MonoBehaviour
         if (UnityEngine.Input.GetKeyDown(UnityEngine.KeyCode.Escape))
         {
             // A "sound" value of 0 means sound is on; the key is lowercase here, unlike the
-            // "Sound" key used by MainUI and TeamSelectGui.
+            // "Sound" key used by MainUI.
             if (UnityEngine.PlayerPrefs.GetInt("sound") == 0)
             {
                 ((UnityEngine.AudioSource)this.GetComponent(typeof(UnityEngine.AudioSource))).PlayOneShot(this.mclick);

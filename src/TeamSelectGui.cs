@@ -81,8 +81,8 @@ public class TeamSelectGui : UnityEngine.MonoBehaviour
 
     public virtual void Start()
     {
-        // Background audio here depends on "Sound", not "Music" as in MainUI.
-        if ((UnityEngine.PlayerPrefs.GetInt("Sound", 0) == 0))
+        // Background music follows "Music", as in MainUI.
+        if ((UnityEngine.PlayerPrefs.GetInt("Music", 0) == 0))
         {
             ((UnityEngine.AudioSource)this.GetComponent(typeof(UnityEngine.AudioSource))).clip = this.game_sound;
             ((UnityEngine.AudioSource)this.GetComponent(typeof(UnityEngine.AudioSource))).loop = true;

@@ -120,6 +120,24 @@ public class ScreenTests
     }
 
     [Xunit.Fact]
+    public void EscapeResumesAsResumeDoes()
+    {
+        Do("load Basket_Match");
+        Do("key Escape");
+        string resumed = Do("key Escape");
+        Xunit.Assert.Contains("timeScale 1", resumed);
+        Xunit.Assert.DoesNotContain("inactive", resumed);
+        Xunit.Assert.Contains("ads: hideNativeAd", resumed);
+    }
+
+    [Xunit.Fact]
+    public void TeamSelectMusicFollowsTheTitlesMusicKey()
+    {
+        Do("click 720 650");
+        Xunit.Assert.DoesNotContain("playing", Do("click 600 550"));
+    }
+
+    [Xunit.Fact]
     public void GameOverScreens()
     {
         foreach (string scene in new string[] { "Game_over_win", "Game_over_loose", "Gmae_over_tie" })
@@ -155,6 +173,14 @@ public class ScreenTests
         Xunit.Assert.DoesNotContain("sound: mclick", Do("click 600 450"));
         Do("key Escape");
         Xunit.Assert.Contains("quit", Do("key Escape"));
+    }
+
+    [Xunit.Fact]
+    public void MMenuSoundButtonToggles()
+    {
+        Xunit.Assert.Contains("button Sound_on", Do("load M_menu"));
+        Xunit.Assert.Contains("button sound_off", Do("click 600 450"));
+        Xunit.Assert.Contains("button Sound_on", Do("click 600 450"));
     }
 
     [Xunit.Fact]
