@@ -84,8 +84,8 @@ public static class Program
         float b = 0;
         int value = 0;
         UnityEngine.KeyCode key;
-        bool one = (words.Length == 2) && float.TryParse(words[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out a);
-        bool two = (words.Length == 3) && float.TryParse(words[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out a) && float.TryParse(words[2], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out b);
+        bool one = (words.Length == 2) && Program.Number(words[1], out a);
+        bool two = (words.Length == 3) && Program.Number(words[1], out a) && Program.Number(words[2], out b);
         if ((command == "click") && two)
         {
             UnityEngine.Engine.Click(a, b, Program.FrameSeconds);
@@ -120,6 +120,11 @@ public static class Program
             return;
         }
         Program.Show();
+    }
+
+    private static bool Number(string word, out float value)
+    {
+        return float.TryParse(word, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out value);
     }
 
     /// <summary>
@@ -169,33 +174,33 @@ public static class Program
         UnityEngine.GameObject o = Program.Object(typeof(T).Name, true);
         if (audio)
         {
-            o.AddComponent<UnityEngine.AudioSource>().clip = Program.Assets<UnityEngine.AudioClip>(typeof(T).Name + "_sound", 1)[0];
+            o.AddComponent<UnityEngine.AudioSource>().clip = (UnityEngine.AudioClip)Program.Placeholder(typeof(UnityEngine.AudioClip), typeof(T).Name + "_sound");
         }
         T script = o.AddComponent<T>();
         foreach (System.Reflection.FieldInfo field in typeof(T).GetFields())
         {
             if ((field.FieldType != typeof(UnityEngine.GameObject)) && typeof(UnityEngine.Object).IsAssignableFrom(field.FieldType) && (field.GetValue(script) == null))
             {
-                UnityEngine.Object placeholder = (UnityEngine.Object)System.Activator.CreateInstance(field.FieldType);
-                field.SetValue(script, Program.Placeholder(placeholder, field.Name));
+                field.SetValue(script, Program.Placeholder(field.FieldType, field.Name));
             }
         }
         Program.main = o;
         return script;
     }
 
-    private static T[] Assets<T>(string field, int count) where T : UnityEngine.Object, new()
+    private static T[] Assets<T>(string field, int count) where T : UnityEngine.Object
     {
         T[] assets = new T[count];
         for (int i = 0; i < count; i++)
         {
-            assets[i] = (T)Program.Placeholder(new T(), (count == 1) ? field : (field + "[" + i + "]"));
+            assets[i] = (T)Program.Placeholder(typeof(T), field + "[" + i + "]");
         }
         return assets;
     }
 
-    private static UnityEngine.Object Placeholder(UnityEngine.Object asset, string name)
+    private static UnityEngine.Object Placeholder(System.Type type, string name)
     {
+        UnityEngine.Object asset = (UnityEngine.Object)System.Activator.CreateInstance(type);
         asset.name = name;
         if (asset is UnityEngine.Texture)
         {
