@@ -58,7 +58,6 @@ public class Game_over_loose : UnityEngine.MonoBehaviour
     
     public static void AutoResize(int screenWidth, int screenHeight)
     {
-        UnityEngine.Vector2 _rs = new UnityEngine.Vector2((UnityEngine.Screen.width / UnityScript.Lang.UnityBuiltins.parseFloat(screenWidth)), (UnityEngine.Screen.height / UnityScript.Lang.UnityBuiltins.parseFloat(screenHeight)));
-        UnityEngine.GUI.matrix = UnityEngine.Matrix4x4.TRS(UnityEngine.Vector3.zero, UnityEngine.Quaternion.identity, new UnityEngine.Vector3(_rs.x, _rs.y, 1));
+        UnityEngine.GUI.matrix = UnityEngine.Matrix4x4.TRS(UnityEngine.Vector3.zero, UnityEngine.Quaternion.identity, new UnityEngine.Vector3(UnityEngine.Screen.width / (float)screenWidth, UnityEngine.Screen.height / (float)screenHeight, 1));
     }
 }
