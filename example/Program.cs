@@ -147,7 +147,7 @@ public static class Program
         screen.AppendLine("scene " + UnityEngine.Application.loadedLevelName + ", timeScale " + UnityEngine.Time.timeScale.ToString(System.Globalization.CultureInfo.InvariantCulture));
         foreach (UnityEngine.GameObject o in UnityEngine.GameObject.all)
         {
-            UnityEngine.AudioSource source = (UnityEngine.AudioSource)o.GetComponent(typeof(UnityEngine.AudioSource));
+            UnityEngine.AudioSource source = o.GetComponent<UnityEngine.AudioSource>();
             if (!o.activeSelf)
             {
                 screen.AppendLine("inactive " + o.name);

@@ -24,7 +24,7 @@ public class Game_over_loose : UnityEngine.MonoBehaviour
         // A "Music" value of 0 means music is on, including when the key was never set.
         if ((UnityEngine.PlayerPrefs.GetInt("Music", 0) == 0))
         {
-            ((UnityEngine.AudioSource)this.GetComponent(typeof(UnityEngine.AudioSource))).Play();
+            this.GetComponent<UnityEngine.AudioSource>().Play();
         }
     }
     

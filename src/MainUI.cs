@@ -38,9 +38,9 @@ public class MainUI : UnityEngine.MonoBehaviour
     {
         if ((UnityEngine.PlayerPrefs.GetInt("Music", 0) == 0))
         {
-            ((UnityEngine.AudioSource)this.GetComponent(typeof(UnityEngine.AudioSource))).clip = this.game_sound;
-            ((UnityEngine.AudioSource)this.GetComponent(typeof(UnityEngine.AudioSource))).loop = true;
-            ((UnityEngine.AudioSource)this.GetComponent(typeof(UnityEngine.AudioSource))).Play();
+            this.GetComponent<UnityEngine.AudioSource>().clip = this.game_sound;
+            this.GetComponent<UnityEngine.AudioSource>().loop = true;
+            this.GetComponent<UnityEngine.AudioSource>().Play();
         }
     }
     
@@ -130,7 +130,7 @@ public class MainUI : UnityEngine.MonoBehaviour
                 // Setting "Music" to 1 turns music off; the looping clip is stopped at once
                 // instead of waiting for the next scene.
                 UnityEngine.PlayerPrefs.SetInt("Music", 1);
-                ((UnityEngine.AudioSource)this.GetComponent(typeof(UnityEngine.AudioSource))).Stop();
+                this.GetComponent<UnityEngine.AudioSource>().Stop();
             }
         }
         else
@@ -138,9 +138,9 @@ public class MainUI : UnityEngine.MonoBehaviour
             if (UnityEngine.GUI.Button(new UnityEngine.Rect(700, 630, 65, 65), "", this.music_off))
             {
                 UnityEngine.PlayerPrefs.SetInt("Music", 0);
-                ((UnityEngine.AudioSource)this.GetComponent(typeof(UnityEngine.AudioSource))).clip = this.game_sound;
-                ((UnityEngine.AudioSource)this.GetComponent(typeof(UnityEngine.AudioSource))).loop = true;
-                ((UnityEngine.AudioSource)this.GetComponent(typeof(UnityEngine.AudioSource))).Play();
+                this.GetComponent<UnityEngine.AudioSource>().clip = this.game_sound;
+                this.GetComponent<UnityEngine.AudioSource>().loop = true;
+                this.GetComponent<UnityEngine.AudioSource>().Play();
             }
         }
     }

@@ -98,7 +98,7 @@ public class Main_menu : UnityEngine.MonoBehaviour
     
     public virtual void play_mclick()
     {
-        ((UnityEngine.AudioSource)this.GetComponent(typeof(UnityEngine.AudioSource))).PlayOneShot(this.mclick);
+        this.GetComponent<UnityEngine.AudioSource>().PlayOneShot(this.mclick);
     }
     
     /// <summary>
@@ -156,7 +156,7 @@ public class Main_menu : UnityEngine.MonoBehaviour
             // "Sound" key used by MainUI.
             if (UnityEngine.PlayerPrefs.GetInt("sound") == 0)
             {
-                ((UnityEngine.AudioSource)this.GetComponent(typeof(UnityEngine.AudioSource))).PlayOneShot(this.mclick);
+                this.GetComponent<UnityEngine.AudioSource>().PlayOneShot(this.mclick);
             }
             if (Main_menu.ishelp)
             {
@@ -224,7 +224,7 @@ public class Main_menu : UnityEngine.MonoBehaviour
             {
                 if (UnityEngine.PlayerPrefs.GetInt("sound") == 0)
                 {
-                    ((UnityEngine.AudioSource)this.GetComponent(typeof(UnityEngine.AudioSource))).PlayOneShot(this.mclick);
+                    this.GetComponent<UnityEngine.AudioSource>().PlayOneShot(this.mclick);
                 }
                 // Only ishelp is cleared; isplay was left true when help opened, so the title
                 // returns.
@@ -247,7 +247,7 @@ public class Main_menu : UnityEngine.MonoBehaviour
                 {
                     if (UnityEngine.PlayerPrefs.GetInt("sound") == 0)
                     {
-                        ((UnityEngine.AudioSource)this.GetComponent(typeof(UnityEngine.AudioSource))).PlayOneShot(this.mclick);
+                        this.GetComponent<UnityEngine.AudioSource>().PlayOneShot(this.mclick);
                     }
                     Main_menu.isplay = false;
                     Main_menu.ishelp = false;
@@ -275,7 +275,7 @@ public class Main_menu : UnityEngine.MonoBehaviour
                 {
                     if (UnityEngine.PlayerPrefs.GetInt("sound") == 0)
                     {
-                        ((UnityEngine.AudioSource)this.GetComponent(typeof(UnityEngine.AudioSource))).PlayOneShot(this.mclick);
+                        this.GetComponent<UnityEngine.AudioSource>().PlayOneShot(this.mclick);
                     }
                     Main_menu.ishelp = true;
                 }

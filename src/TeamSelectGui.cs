@@ -84,9 +84,9 @@ public class TeamSelectGui : UnityEngine.MonoBehaviour
         // Background music follows "Music", as in MainUI.
         if ((UnityEngine.PlayerPrefs.GetInt("Music", 0) == 0))
         {
-            ((UnityEngine.AudioSource)this.GetComponent(typeof(UnityEngine.AudioSource))).clip = this.game_sound;
-            ((UnityEngine.AudioSource)this.GetComponent(typeof(UnityEngine.AudioSource))).loop = true;
-            ((UnityEngine.AudioSource)this.GetComponent(typeof(UnityEngine.AudioSource))).Play();
+            this.GetComponent<UnityEngine.AudioSource>().clip = this.game_sound;
+            this.GetComponent<UnityEngine.AudioSource>().loop = true;
+            this.GetComponent<UnityEngine.AudioSource>().Play();
         }
     }
     

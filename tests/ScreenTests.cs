@@ -87,7 +87,7 @@ public class ScreenTests
         Do("click 250 330");
         Do("click 1000 330");
         Do("click 1000 330");
-        TeamSelectGui teams = (TeamSelectGui)UnityEngine.GameObject.Find("TeamSelectGui").GetComponent(typeof(TeamSelectGui));
+        TeamSelectGui teams = UnityEngine.GameObject.Find("TeamSelectGui").GetComponent<TeamSelectGui>();
         string loading = Do("click 1100 760");
         Xunit.Assert.Contains("label Load_label \"Loading...\"", loading);
         Xunit.Assert.DoesNotContain("ShowInterstitial", loading);

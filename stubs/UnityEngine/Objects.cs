@@ -19,9 +19,9 @@ namespace UnityEngine
     {
         public UnityEngine.GameObject gameObject;
 
-        public UnityEngine.Component GetComponent(System.Type type)
+        public T GetComponent<T>() where T : UnityEngine.Component
         {
-            return this.gameObject.GetComponent(type);
+            return this.gameObject.GetComponent<T>();
         }
 
         /// <summary>
@@ -124,9 +124,9 @@ namespace UnityEngine
             return component;
         }
 
-        public UnityEngine.Component GetComponent(System.Type type)
+        public T GetComponent<T>() where T : UnityEngine.Component
         {
-            return this.components.Find(c => type.IsInstanceOfType(c));
+            return (T)this.components.Find(c => c is T);
         }
 
         internal UnityEngine.Component[] Components()
