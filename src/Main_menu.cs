@@ -11,7 +11,7 @@ public class Main_menu : UnityEngine.MonoBehaviour
     
     public UnityEngine.GameObject truk;
     
-    private bool t1t2;
+    private bool blinkPhase;
     
     [System.NonSerializedAttribute()]
     public static bool isplay;
@@ -86,13 +86,13 @@ public class Main_menu : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void ToggleBlinkPhase()
     {
-        if (this.t1t2)
+        if (this.blinkPhase)
         {
-            this.t1t2 = false;
+            this.blinkPhase = false;
         }
         else
         {
-            this.t1t2 = true;
+            this.blinkPhase = true;
         }
     }
     
@@ -218,9 +218,9 @@ public class Main_menu : UnityEngine.MonoBehaviour
         UnityEngine.GUI.matrix = UnityEngine.Matrix4x4.TRS(new UnityEngine.Vector3(0, 0, 0), UnityEngine.Quaternion.identity, new UnityEngine.Vector3(horizontalScale, verticalScale, 1));
         if (Main_menu.ishelp)
         {
-            UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, 1280, 800), this.help_bg);
+            UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, this.native_width, this.native_height), this.help_bg);
             // A full-screen borderless button makes a tap anywhere close the help overlay.
-            if (UnityEngine.GUI.Button(new UnityEngine.Rect(0, 0, 1280, 800), "", this.labelStyle))
+            if (UnityEngine.GUI.Button(new UnityEngine.Rect(0, 0, this.native_width, this.native_height), "", this.labelStyle))
             {
                 if (UnityEngine.PlayerPrefs.GetInt("sound") == 0)
                 {
@@ -235,7 +235,7 @@ public class Main_menu : UnityEngine.MonoBehaviour
         {
             if (Main_menu.isplay)
             {
-                if (this.t1t2)
+                if (this.blinkPhase)
                 {
                     UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(640 - (this.title1.width / 2), 60, this.title1.width, this.title1.height), this.title1);
                 }
